@@ -31,6 +31,7 @@ public partial class gerenciarminijogo1 : MonoBehaviour {
     public AudioSource cli4;
     public AudioSource cli5;
     public Animation penas;
+    public GameObject bo1, bo2, bo3, bo4, bo5, botaosair;
 
     // Use this for initialization
     void Start () {
