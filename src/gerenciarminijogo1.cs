@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class gerenciarminijogo1 : MonoBehaviour {
+public class gerenciarminijogo1 : MonoBehaviour {
 
     public Text eggtx;
     public int egg;
