@@ -233,7 +233,7 @@ public class gerenciarminijogo1 : MonoBehaviour {
         // treats as finished.
         if (tempo > 0 )
         {
-            tempo = (tempo) - Time.deltaTime;
+            tempo = tempo - Time.deltaTime;
             // "##" rounds to whole seconds and prints nothing below 0.5, e.g. 29.6 shows "30".
             tempotx.text= tempo.ToString("##");
         }
